@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace SWS {
+    public class ThirdPersonCharacterControl : MonoBehaviour {
+        public float Speed = 5;
+    }
+}
