@@ -38,7 +38,7 @@ namespace UnityEngine
         // Calls the method of that name, public or not, on every component that has one.
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (var component in components.ToList())
+            foreach (var component in components)
             {
                 var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
