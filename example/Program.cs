@@ -25,7 +25,7 @@ for (string line; (line = Console.ReadLine()) != null;)
 
 public static class Scene
 {
-    // The player with a starting gun and an icon for each inventory slot, and the three known guns lying
+    // The player with a starting gun and an icon for each WeaponList gun, and the three known guns lying
     // in the level. Only the held gun and its icon start active.
     public static weaponswitch Build(out List<Collider> level)
     {
@@ -34,7 +34,7 @@ public static class Scene
         var weapons = player.AddComponent<weaponswitch>();
         foreach (var name in new[] { "Pistol", "Benelli_M4", "GrenadeLauncher", "KRISS_Vector" })
         {
-            var icon = new GameObject("Icon" + weapons.WeaponList.Count);
+            var icon = new GameObject(name + "Icon");
             var gun = new GameObject(name);
             icon.SetActive(weapons.WeaponList.Count == 0);
             gun.SetActive(weapons.WeaponList.Count == 0);

@@ -99,10 +99,10 @@ namespace SWS {
 
         void Start()
         {
-            // Awake has already added the saved guns, so slot 0 is the first gun in the list. Both
-            // lists must hold at least one entry here, or indexing throws.
+            // Awake has already added the saved guns, so slot 0 is the first gun in the list. Its icon
+            // is the one at its WeaponList position. The inventory must hold a gun here, or indexing throws.
             currentWeapon = WeaponInventory[0];
-            currentWeaponGUI = WeaponInventoryGUI[0];
+            currentWeaponGUI = WeaponInventoryGUI[WeaponList.IndexOf(currentWeapon)];
         }
 
         // Update is called once per frame
@@ -123,9 +123,9 @@ namespace SWS {
         {
             MoveBackPlayerSpeedToNormal();
 
-            // Wraps to the first gun after the last one. With 3 guns, index 2 goes back to 0. The
-            // same index picks from WeaponInventoryGUI, so that list needs an icon at every
-            // inventory position.
+            // Wraps to the first gun after the last one. With 3 guns, index 2 goes back to 0. Guns are
+            // carried in the order they came, so the icon is picked by the gun's WeaponList position:
+            // WeaponInventoryGUI holds an icon for every WeaponList gun, at the same position.
             if (index + 1 > WeaponInventory.Count - 1)
             {
                 index = 0;
@@ -135,7 +135,7 @@ namespace SWS {
                 index = index + 1;
             }
             currentWeapon = WeaponInventory[index];
-            currentWeaponGUI = WeaponInventoryGUI[index];
+            currentWeaponGUI = WeaponInventoryGUI[WeaponList.IndexOf(currentWeapon)];
 
             // Every pass hides the gun and then re-shows the current one, so once the loop ends
             // only the current gun is active.

@@ -74,10 +74,19 @@ public class WeaponSwitchTests
             Frames("switch");
             Assert.Same(weapons.WeaponInventory[slot], weapons.currentWeapon);
             Assert.Equal(new[] { weapons.currentWeapon }, weapons.WeaponInventory.Where(gun => gun.activeSelf));
-            Assert.Same(weapons.WeaponInventoryGUI[slot], weapons.currentWeaponGUI);
+            Assert.Equal(weapons.currentWeapon.name + "Icon", weapons.currentWeaponGUI.name);
             Assert.True(weapons.currentWeaponGUI.activeSelf);
             Assert.Equal(5, controller.Speed);
         }
+    }
+
+    [Fact]
+    public void TheIconShownIsTheCurrentGunsWhateverOrderItWasCarriedIn()
+    {
+        Build(0, 0, 0);
+        Wake();
+        Frames("touch KRISS_Vector", "switch");
+        Assert.Equal("KRISS_VectorIcon", weapons.currentWeaponGUI.name);
     }
 
     [Fact]
