@@ -134,6 +134,7 @@ namespace SWS {
             {
                 index = index + 1;
             }
+            currentWeaponGUI.SetActive(false);
             currentWeapon = WeaponInventory[index];
             currentWeaponGUI = WeaponInventoryGUI[WeaponList.IndexOf(currentWeapon)];
 

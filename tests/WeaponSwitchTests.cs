@@ -76,6 +76,7 @@ public class WeaponSwitchTests
             Assert.Equal(new[] { weapons.currentWeapon }, weapons.WeaponInventory.Where(gun => gun.activeSelf));
             Assert.Equal(weapons.currentWeapon.name + "Icon", weapons.currentWeaponGUI.name);
             Assert.True(weapons.currentWeaponGUI.activeSelf);
+            Assert.Equal(new[] { weapons.currentWeaponGUI }, weapons.WeaponInventoryGUI.Where(icon => icon.activeSelf));
             Assert.Equal(5, controller.Speed);
         }
     }
