@@ -16,12 +16,12 @@ namespace SWS {
 
         [SerializeField]
         NavMeshAgent agent;
-        private ThirdPersonCharacterControl thridpersonController;
+        private ThirdPersonCharacterControl thirdPersonController;
 
         void Awake()
         {
             animator = GetComponentInParent<Animator>();
-            thridpersonController = GetComponent<ThirdPersonCharacterControl>();
+            thirdPersonController = GetComponent<ThirdPersonCharacterControl>();
 
             // GetInt returns 0 for a missing key, so only a saved value of 1 adds the gun.
             // Contains stops a gun already set in the inspector from being added twice.
@@ -110,14 +110,14 @@ namespace SWS {
         {
             if (CF2Input.GetButtonDown("SwitchWeapon"))
             {
-                thridpersonController.Speed = 0;
+                thirdPersonController.Speed = 0;
                 Debug.Log("switch weapaon");
                 switchWeapon();
             }
         }
         public void MoveBackPlayerSpeedToNormal()
         {
-            thridpersonController.Speed = 5;
+            thirdPersonController.Speed = 5;
         }
         void switchWeapon()
         {
