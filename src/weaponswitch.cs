@@ -27,11 +27,10 @@ namespace SWS {
             // Contains stops a gun already set in the inspector from being added twice.
             if(PlayerPrefs.GetInt("Benilli") == 1 )
             {
-                string temp_name = "Benelli_M4";
                 foreach (var item in WeaponList)
                 {
 
-                    if (temp_name == item.name)
+                    if (item.name == "Benelli_M4")
                     {
                         if (WeaponInventory.Contains(item.gameObject))
                         {
@@ -48,11 +47,10 @@ namespace SWS {
             }
             if (PlayerPrefs.GetInt("GrenadeLauncher") == 1)
             {
-                string temp_name = "GrenadeLauncher";
                 foreach (var item in WeaponList)
                 {
 
-                    if (temp_name == item.name)
+                    if (item.name == "GrenadeLauncher")
                     {
                         if (WeaponInventory.Contains(item.gameObject))
                         {
@@ -69,11 +67,10 @@ namespace SWS {
             }
             if (PlayerPrefs.GetInt("KRISS_Vector") == 1)
             {
-                string temp_name =  "KRISS_Vector";
                 foreach (var item in WeaponList)
                 {
 
-                    if (temp_name == item.name)
+                    if (item.name == "KRISS_Vector")
                     {
                         if (WeaponInventory.Contains(item.gameObject))
                         {
