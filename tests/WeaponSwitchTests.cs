@@ -75,7 +75,6 @@ public class WeaponSwitchTests
             Assert.Same(weapons.WeaponInventory[slot], weapons.currentWeapon);
             Assert.Equal(new[] { weapons.currentWeapon }, weapons.WeaponInventory.Where(gun => gun.activeSelf));
             Assert.Equal(weapons.currentWeapon.name + "Icon", weapons.currentWeaponGUI.name);
-            Assert.True(weapons.currentWeaponGUI.activeSelf);
             Assert.Equal(new[] { weapons.currentWeaponGUI }, weapons.WeaponInventoryGUI.Where(icon => icon.activeSelf));
             Assert.Equal(5, controller.Speed);
         }
